@@ -44,7 +44,7 @@ namespace Renlaza.DRAMEVAN.Console.Util
         /// <param name="memberName">Identificador de la propiedad o función</param>
         /// <param name="sortOrder">Orden de ordenamiento</param>
         /// <param name="methodParameters">Parámetros de la función a integrar</param>
-        public GeneralComparer(string memberName, string sortOrder, object[] methodParameters)
+        public GeneralComparer(string memberName, string sortOrder, object[] methodParameters = null)
         {
             MemberName = memberName;
             SortOrder = sortOrder;
