@@ -11,7 +11,6 @@ using Renlaza.DRAMEVAN.Common.Entities;
 using Renlaza.DRAMEVAN.Common.Interfaces.Business.Console;
 using Renlaza.DRAMEVAN.Common.Util;
 using Renlaza.DRAMEVAN.Common.Util.Gateway;
-using Renlaza.DRAMEVAN.Common.Util.Logger;
 using Renlaza.DRAMEVAN.Common.Util.Serialization;
 using Renlaza.DRAMEVAN.Console.Controls;
 using Renlaza.DRAMEVAN.Console.UI;
@@ -23,7 +22,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.Unity;
 using Telerik.WinControls;
-using Telerik.WinControls.Data;
 using Telerik.WinControls.Elements;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
@@ -1822,7 +1820,7 @@ namespace Renlaza.DRAMEVAN.Console
         private void AddLog(string text, bool newLine)
         {
             logTextBox.Text += string.Format("[{0}]:{1} {2}", DateTime.Now.ToString("HH:mm:ss"), text, (newLine ? "\r\n" : ""));
-            logTextBox.Select(logTextBox.Text.Length, -1);
+            logTextBox.Select(logTextBox.Text.Length, 0);
             logTextBox.ScrollToCaret();
         }
 
@@ -1886,7 +1884,7 @@ namespace Renlaza.DRAMEVAN.Console
                 // These indexes must match the BtnAction layout that BtnAction_Click dispatches
                 // on.
                 ctrInventory.BtnAction.Items[0].Text = GetMessage("rmiFindAgent");
-                ctrInventory.BtnAction.Items[2].Text = GetMessage("rmiChat");
+                ctrInventory.BtnAction.Items[1].Text = GetMessage("rmiChat");
                 ctrInventory.BtnAction.Items[3].Text = GetMessage("rmiRemoteControl");
                 ctrInventory.BtnAction.Items[4].Text = GetMessage("rmiFileTransfer");
             }

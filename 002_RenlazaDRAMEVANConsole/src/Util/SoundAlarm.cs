@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Media;
+using System.Threading;
+
+namespace Renlaza.DRAMEVAN.Console.Util
+{
+    /// <summary>
+    /// Sonido de las notificaciones de la consola
+    /// </summary>
+    public static class SoundAlarm
+    {
+        /// <summary>
+        /// Reproduce el sonido de notificación en un hilo aparte, sin esperar a que termine
+        /// </summary>
+        public static void Play()
+        {
+            Thread thread = new Thread(PlaySound) { IsBackground = true };
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Sin dispositivo de sonido no suena nada
+        /// </summary>
+        private static void PlaySound()
+        {
+            try
+            {
+                using (Stream sound = Properties.Resources.notify)
+                using (SoundPlayer player = new SoundPlayer(sound))
+                {
+                    player.PlaySync();
+                }
+            }
+            catch (DllNotFoundException)
+            {
+            }
+        }
+    }
+}
