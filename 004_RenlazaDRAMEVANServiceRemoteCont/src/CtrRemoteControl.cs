@@ -504,19 +504,19 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
 
                 switch (value)
                 {
-                    case TaldeBex.teColorLevel._teColorLevel8:
+                    case TaldeBex.teColorLevel.te8Colors:
                         tsmi8Colors.Checked = true;
                         break;
 
-                    case TaldeBex.teColorLevel._teColorLevel64:
+                    case TaldeBex.teColorLevel.te64Colors:
                         tsmi64Colors.Checked = true;
                         break;
 
-                    case TaldeBex.teColorLevel._teColorLevel256:
+                    case TaldeBex.teColorLevel.te256Colors:
                         tsmi256Colors.Checked = true;
                         break;
 
-                    case TaldeBex.teColorLevel._teColorLevelMax:
+                    case TaldeBex.teColorLevel.teFullColor:
                         tsmiFullColor.Checked = true;
                         break;
 
@@ -680,10 +680,10 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
 
                 if (encontroError == false)
                 {
-                    // Any error except target category with code 1247 shows its description and
+                    // Any error except gateway category with code 1247 shows its description and
                     // closes the hosting form. That single combination is left without a message,
                     // and the form stays open.
-                    if (actualViewer.ErrorData.Category != TaldeBex.teErrorCategoryType._teErrorCategoryType_Target ||
+                    if (actualViewer.ErrorData.Category != TaldeBex.teErrorCategoryType.teErrorGateway ||
                         actualViewer.ErrorData.Code != 1247)
                     {
                         NotificationMessage(actualViewer.ErrorData.Description, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -731,7 +731,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         {
             try
             {
-                actualViewer.SendKeySecuence(TaldeBex.teKeySecuence.teKeySecuence_CtrlAltSup);
+                actualViewer.SendKeySecuence(TaldeBex.teKeySecuence.teCtrlAltSup);
             }
             catch (Exception exception)
             {
@@ -745,7 +745,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         {
             try
             {
-                actualViewer.SendKeySecuence(TaldeBex.teKeySecuence.teKeySecuence_CtrlEsc);
+                actualViewer.SendKeySecuence(TaldeBex.teKeySecuence.teCtrlEsc);
             }
             catch (Exception exception)
             {
@@ -806,7 +806,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
             {
                 // The viewer is changed before the menu. If the assignment throws, the previous
                 // check mark stays.
-                actualViewer.ColorLevel = TaldeBex.teColorLevel._teColorLevel8;
+                actualViewer.ColorLevel = TaldeBex.teColorLevel.te8Colors;
                 ClearColorChecked();
                 tsmi8Colors.Checked = true;
             }
@@ -822,7 +822,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         {
             try
             {
-                actualViewer.ColorLevel = TaldeBex.teColorLevel._teColorLevel64;
+                actualViewer.ColorLevel = TaldeBex.teColorLevel.te64Colors;
                 ClearColorChecked();
                 tsmi64Colors.Checked = true;
             }
@@ -838,7 +838,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         {
             try
             {
-                actualViewer.ColorLevel = TaldeBex.teColorLevel._teColorLevel256;
+                actualViewer.ColorLevel = TaldeBex.teColorLevel.te256Colors;
                 ClearColorChecked();
                 tsmi256Colors.Checked = true;
             }
@@ -854,7 +854,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         {
             try
             {
-                actualViewer.ColorLevel = TaldeBex.teColorLevel._teColorLevelMax;
+                actualViewer.ColorLevel = TaldeBex.teColorLevel.teFullColor;
                 ClearColorChecked();
                 tsmiFullColor.Checked = true;
             }
@@ -1034,8 +1034,8 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
 
         /// <summary>
         /// Mapping of the two menu checks to a viewer mode. With view mode unchecked, the mode is
-        /// Standard in both layouts. With it checked, the mode is Adjust when docked and Scale in
-        /// full screen.
+        /// RealSize in both layouts. With it checked, the mode is Stretch when docked and FullScreen
+        /// in full screen.
         /// </summary>
         private void UpdateWindowModeViewer()
         {
@@ -1045,22 +1045,22 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
                 {
                     if (!tsmiViewMode.Checked)
                     {
-                        actualViewer.WindowMode = TaldeBex.teWindowMode._teWindowMode_Standard;
+                        actualViewer.WindowMode = TaldeBex.teWindowMode.teRealSize;
                     }
                     else
                     {
-                        actualViewer.WindowMode = TaldeBex.teWindowMode._teWindowMode_Adjust;
+                        actualViewer.WindowMode = TaldeBex.teWindowMode.teStretch;
                     }
                 }
                 else
                 {
                     if (!tsmiViewMode.Checked)
                     {
-                        actualViewer.WindowMode = TaldeBex.teWindowMode._teWindowMode_Standard;
+                        actualViewer.WindowMode = TaldeBex.teWindowMode.teRealSize;
                     }
                     else
                     {
-                        actualViewer.WindowMode = TaldeBex.teWindowMode._teWindowMode_Scale;
+                        actualViewer.WindowMode = TaldeBex.teWindowMode.teFullScreen;
                     }
                 }
             }
