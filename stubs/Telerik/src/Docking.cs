@@ -96,6 +96,14 @@ namespace Telerik.WinControls.UI.Docking
         {
             if (DockManager != null) DockManager.CloseWindow(this);
         }
+
+        /// <summary>Leaves its tab group first, so that the group's selection stays valid.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            TabControl tabs = Parent as TabControl;
+            if (disposing && tabs != null) RadDock.RemovePage(tabs, this);
+            base.Dispose(disposing);
+        }
     }
 
     public class DocumentWindow : DockWindow
@@ -265,11 +273,7 @@ namespace Telerik.WinControls.UI.Docking
             if (DockWindowClosing != null) DockWindowClosing(this, args);
             if (args.Cancel) return;
             TabControl tabs = window.Parent as TabControl;
-            if (tabs != null)
-            {
-                tabs.TabPages.Remove(window);
-                UpdateSide(tabs);
-            }
+            if (tabs != null) RemovePage(tabs, window);
             if (window.CloseAction != DockWindowCloseAction.Hide)
             {
                 windows.Remove(window);
@@ -291,21 +295,38 @@ namespace Telerik.WinControls.UI.Docking
         internal void Place(DockWindow window, TabControl tabs, bool isNew)
         {
             TabControl old = window.Parent as TabControl;
-            if (old != null && old != tabs)
-            {
-                old.TabPages.Remove(window);
-                UpdateSide(old);
-            }
+            if (old != null && old != tabs) RemovePage(old, window);
             window.Home = tabs;
             if (window.Parent != tabs)
             {
+                TabPage shown = tabs.SelectedTab;
                 bool front = isNew && tabs == MainTabs && documentManager.DocumentInsertOrder == DockWindowInsertOrder.InFront;
                 if (front) tabs.TabPages.Insert(0, window);
                 else tabs.TabPages.Add(window);
+                // Mono keeps the selected index on an insert before it: it would name the new page
+                // while the old one stays shown. Selecting the old page again puts them in step.
+                if (shown != null) tabs.SelectedTab = shown;
                 if (isNew && tabs == MainTabs) tabs.SelectedTab = window;
             }
             if (!string.IsNullOrEmpty(window.ToolTipText)) tabs.ShowToolTips = true;
             ShowImage(window);
+            UpdateSide(tabs);
+        }
+
+        /// <summary>
+        /// Takes a page out of its tab group. Mono's TabControl keeps its selected index when the
+        /// selected page goes, or while a page before it goes, so the index could name a hidden page
+        /// (a blank area) or none (painting then throws): the selection is cleared first and set
+        /// again after, to the page that was shown or else to the page that took the closed one's place.
+        /// </summary>
+        internal static void RemovePage(TabControl tabs, TabPage page)
+        {
+            int index = tabs.TabPages.IndexOf(page);
+            TabPage shown = tabs.SelectedTab == page ? null : tabs.SelectedTab;
+            tabs.SelectedIndex = -1;
+            tabs.TabPages.Remove(page);
+            if (shown != null) tabs.SelectedTab = shown;
+            else if (tabs.TabCount > 0) tabs.SelectedIndex = Math.Min(index, tabs.TabCount - 1);
             UpdateSide(tabs);
         }
 
