@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -50,28 +51,14 @@ namespace Renlaza.DRAMEVAN.Tests
         }
 
         /// <summary>
-        /// Clicks a button of the dialog. A timer on the same thread closes the modal warning that
-        /// MessageBox.Show opens (it would block the test) and answers the warning's text, or null
-        /// when none was shown.
+        /// Clicks a button of the dialog, closing the modal warning that MessageBox.Show opens (it
+        /// would block the test); answers the warning's text, or null when none was shown
         /// </summary>
         private static string Click(FrmConfig form, string button)
         {
-            string warning = null;
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
-                    {
-                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        warning = text != null ? (string)text.GetValue(box) : box.Text;
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                Field<RadButton>(form, button).PerformClick();
-            }
-            return warning;
+            List<string> warnings = new List<string>();
+            ConsoleHarness.Answering(() => Field<RadButton>(form, button).PerformClick(), warnings);
+            return warnings.LastOrDefault();
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Microsoft.Practices.Unity;
 using Renlaza.DRAMEVAN.Common;
@@ -22,8 +21,7 @@ namespace Renlaza.DRAMEVAN.Tests
     /// </summary>
     public class ConsoleProtocolTests : IDisposable
     {
-        private static readonly string Settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DRAMEVAN.Console.xml");
-        private readonly GatewayServer server = new GatewayServer(Settings);
+        private readonly GatewayServer server = new GatewayServer(ConsoleHarness.Settings);
         private readonly int port;
 
         public ConsoleProtocolTests()
@@ -143,15 +141,16 @@ namespace Renlaza.DRAMEVAN.Tests
         /// </summary>
         private class TestConsole
         {
-            public readonly IConfiguration Configuration = new ConsoleConfiguration(Settings);
+            public readonly IConfiguration Configuration = new ConsoleConfiguration(ConsoleHarness.Settings);
             public readonly ISenderBusinessController Sender;
             public readonly ReceiverBusinessController Receiver;
             public readonly Recorder Main = new Recorder();
+            private readonly IUnityContainer container;
 
             public TestConsole(int port)
             {
                 Configuration.GatewayConfig.Port = port;
-                IUnityContainer container = ConsoleProgram.CreateContainer(Configuration);
+                container = ConsoleProgram.CreateContainer(Configuration);
                 Sender = container.Resolve<ISenderBusinessController>("SenderBusinessController");
                 Receiver = (ReceiverBusinessController)container.Resolve<IReceiverBusinessController>("ReceiverBusinessController");
                 Receiver.CtrMain = Main;
@@ -159,9 +158,7 @@ namespace Renlaza.DRAMEVAN.Tests
 
             public ErrorsCode? SignIn(string user, string password)
             {
-                Sender.StartConnection();
-                Sender.RequestSpecialistSignIn(user, DRAMEVANPassword.EncryptedPassword(password));
-                return Receiver.WaitSignIn(5000);
+                return ConsoleHarness.SignIn(container, user, password);
             }
         }
 

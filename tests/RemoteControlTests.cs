@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Practices.Unity;
 using Renlaza.DRAMEVAN.Common;
@@ -12,7 +9,6 @@ using Renlaza.DRAMEVAN.Common.Entities;
 using Renlaza.DRAMEVAN.Common.Interfaces.Business.Console;
 using Renlaza.DRAMEVAN.Common.Util;
 using Renlaza.DRAMEVAN.Console;
-using Renlaza.DRAMEVAN.Console.Business;
 using Renlaza.DRAMEVAN.Service.RemoteControl;
 using RenlazaService;
 using TaldeBex;
@@ -30,7 +26,7 @@ namespace Renlaza.DRAMEVAN.Tests
     public class RemoteControlTests : IDisposable, IControlContainer
     {
         private const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        private readonly ConsoleConfiguration configuration = new ConsoleConfiguration(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DRAMEVAN.Console.xml"));
+        private readonly ConsoleConfiguration configuration = new ConsoleConfiguration(ConsoleHarness.Settings);
         private readonly List<Control> created = new List<Control>();
 
         public RemoteControlTests()
@@ -79,33 +75,6 @@ namespace Renlaza.DRAMEVAN.Tests
             control.OnStartSession();
             Application.DoEvents();
             return control;
-        }
-
-        /// <summary>
-        /// Runs the message loop until done, closing each message box shown meanwhile (their texts
-        /// go to boxes)
-        /// </summary>
-        private static void Pump(Func<bool> done, List<string> boxes)
-        {
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
-                    {
-                        boxes.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!done() && watch.ElapsedMilliseconds < 15000)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-            }
-            Assert.True(done());
         }
 
         [Fact]
@@ -216,17 +185,14 @@ namespace Renlaza.DRAMEVAN.Tests
         [Fact]
         public void ADroppedChannelIsRetriedUntilItReconnectsOrTheLimitClosesTheTab()
         {
-            GatewayServer gateway = new GatewayServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DRAMEVAN.Console.xml"));
-            configuration.GatewayConfig.Port = gateway.Start(0);
+            GatewayServer gateway = ConsoleHarness.StartGateway(configuration);
             configuration.ServiceConfig.RetryTimer = 50;
             IUnityContainer container = ConsoleProgram.CreateContainer(configuration);
             ISenderBusinessController sender = container.Resolve<ISenderBusinessController>("SenderBusinessController");
             List<string> boxes = new List<string>();
             try
             {
-                sender.StartConnection();
-                sender.RequestSpecialistSignIn("specialist1", DRAMEVANPassword.EncryptedPassword("secret1"));
-                ((ReceiverBusinessController)container.Resolve<IReceiverBusinessController>("ReceiverBusinessController")).WaitSignIn(5000);
+                ConsoleHarness.SignIn(container, "specialist1", "secret1");
                 FrmMain main = new FrmMain(container, "specialist1", "secret1");
                 created.Add(main);
                 main.Show();
@@ -236,15 +202,15 @@ namespace Renlaza.DRAMEVAN.Tests
                 RadDock dock = Get<RadDock>(main, "radDock");
                 Func<CtrRemoteControl> tab = () => dock.DockWindows.Select(w => w.Controls["ctrRemoteControl"]).OfType<CtrRemoteControl>().FirstOrDefault();
                 Func<bool> connected = () => tab() != null && Get<ToolStrip>(tab(), "toolStrip").Enabled;
-                Pump(connected, boxes);
+                ConsoleHarness.Pump(connected, boxes);
                 CtrRemoteControl first = tab();
 
                 gateway.RunCommand("dropchannel AG-1001 2");
-                Pump(() => tab() != first && connected(), boxes);
+                ConsoleHarness.Pump(() => tab() != first && connected(), boxes);
                 Assert.StartsWith(GetMessage("RemoteControl"), tab().BaseForm.Text);
 
                 gateway.RunCommand("dropchannel AG-1001 9");
-                Pump(() => tab() == null, boxes);
+                ConsoleHarness.Pump(() => tab() == null, boxes);
                 Assert.Equal(5, gateway.FailingStarts["AG-1001"]);
                 // The failures of the first reconnect were held back; only the last one is shown.
                 string[] log = Get<TextBox>(main, "logTextBox").Lines;

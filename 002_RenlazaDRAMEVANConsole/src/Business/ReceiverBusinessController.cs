@@ -81,7 +81,23 @@ namespace Renlaza.DRAMEVAN.Console.Business
                 // ShowReconnecting blocks in ShowDialog until HideReconnecting, so it runs on a
                 // thread of its own.
                 reconnecting = true;
-                new Thread(main.ShowReconnecting) { IsBackground = true, Name = "Reconnecting" }.Start();
+                new Thread(() => ShowReconnecting(main)) { IsBackground = true, Name = "Reconnecting" }.Start();
+            }
+        }
+
+        /// <summary>
+        /// Cancelar en el diálogo cierra la ventana principal bajo el diálogo aún abierto; lo que
+        /// eso lance al volver de ShowDialog queda en la política y no termina el proceso
+        /// </summary>
+        private static void ShowReconnecting(IMain main)
+        {
+            try
+            {
+                main.ShowReconnecting();
+            }
+            catch (Exception ex)
+            {
+                ExceptionPolicy.HandleException(ex, "InterfaseExceptionPolicy");
             }
         }
 
