@@ -28,6 +28,9 @@ namespace Renlaza.DRAMEVAN.Console.Util
             {
                 using (Stream sound = Properties.Resources.notify)
                 using (SoundPlayer player = new SoundPlayer(sound))
+                // Without a sound device Mono's player never returns from PlaySync and keeps a core
+                // busy, so the player is stopped once the short notification has had time to play.
+                using (new Timer(state => player.Stop(), null, 1000, Timeout.Infinite))
                 {
                     player.PlaySync();
                 }
