@@ -4,6 +4,7 @@ set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build DRAMEVAN.slnx -nologo -v q -clp:ErrorsOnly || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+rm -f bin/test-results.xml
 export MONO_IOMAP=all
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Renlaza.DRAMEVAN.Tests.dll -noshadow -parallel none -xml bin/test-results.xml
 rc=$?
