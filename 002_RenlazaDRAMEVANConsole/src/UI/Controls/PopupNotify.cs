@@ -127,7 +127,8 @@ namespace Renlaza.DRAMEVAN.UI.Controls
         private void timerClose_Tick(object sender, EventArgs e)
         {
             timerClose.Stop();
-            Close();
+            // Mono ignores Close while a message box is modal, which would leave the notice up.
+            Dispose();
         }
 
         /// <summary>
