@@ -10,20 +10,10 @@ namespace Renlaza.DRAMEVAN.Console
     /// </summary>
     public class FrmAbout : RadForm
     {
-        private System.ComponentModel.IContainer components;
         private PictureBox pbLogo;
         private RadLabel lblProduct;
         private RadLabel lblVersion;
         private RadButton btnAccept;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -15,7 +15,6 @@ namespace Renlaza.DRAMEVAN.Console
     /// </summary>
     public class FrmChat : RadForm
     {
-        private System.ComponentModel.IContainer components;
         private RadLabel lblReceiver;
         private ComboBox cbxReceiver;
         private TextBox txtChat;
@@ -26,15 +25,6 @@ namespace Renlaza.DRAMEVAN.Console
         private readonly ISenderBusinessController senderBusinessController;
         private WhoDataType userType = WhoDataType.Specialist;
         private string receiver;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -11,7 +11,6 @@ namespace Renlaza.DRAMEVAN.Console
     /// </summary>
     public class FrmInventory : RadForm
     {
-        private System.ComponentModel.IContainer components;
         private ListView lvInventories;
 
         /// <summary>
@@ -23,15 +22,6 @@ namespace Renlaza.DRAMEVAN.Console
                 "InventoryOs", "InventoryOsType", "InventoryOsVersion", "InventoryProcessor", "InventoryFrecuency",
                 "InventoryMemory", "InventoryLanguage", "InventoryPath", "InventoryGuid"
             };
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

@@ -21,7 +21,6 @@ namespace Renlaza.DRAMEVAN.Console
         /// </summary>
         private const int SignInTimeout = 5000;
 
-        private System.ComponentModel.IContainer components;
         private Telerik.WinControls.UI.RadLabel lblUser;
         private Telerik.WinControls.UI.RadLabel lblPassword;
         private Telerik.WinControls.UI.RadTextBox txtUser;
@@ -32,20 +31,6 @@ namespace Renlaza.DRAMEVAN.Console
         private IConfiguration configuration;
         private ISenderBusinessController senderBusinessController;
         private ReceiverBusinessController receiverBusinessController;
-
-        /// <summary>
-        /// Clean a resources
-        /// </summary>
-        /// <param name="disposing">Flag to clean</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-
-            base.Dispose(disposing);
-        }
 
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -61,13 +46,6 @@ namespace Renlaza.DRAMEVAN.Console
             btnSignIn = new Telerik.WinControls.UI.RadButton();
             btnCancel = new Telerik.WinControls.UI.RadButton();
             btnConfig = new Telerik.WinControls.UI.RadButton();
-            ((System.ComponentModel.ISupportInitialize)(lblUser)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(lblPassword)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(txtUser)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(txtPassword)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(btnSignIn)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(btnCancel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(btnConfig)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             SuspendLayout();
             // 
@@ -138,13 +116,6 @@ namespace Renlaza.DRAMEVAN.Console
             Name = "FrmLogin";
             RootElement.ApplyShapeToControl = true;
             ThemeName = "Office2007Silver";
-            ((System.ComponentModel.ISupportInitialize)(lblUser)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(lblPassword)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(txtUser)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(txtPassword)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(btnSignIn)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(btnCancel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(btnConfig)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             ResumeLayout(false);
             PerformLayout();

@@ -13,7 +13,6 @@ namespace Renlaza.DRAMEVAN.Console
     /// </summary>
     public class FrmNotify : RadForm
     {
-        private System.ComponentModel.IContainer components;
         private GroupBox gbNotify;
         private RadCheckBox chkEnableSound;
         private RadCheckBox chkEnableVisual;
@@ -25,15 +24,6 @@ namespace Renlaza.DRAMEVAN.Console
         private RadButton btnSave;
         private RadButton btnCancel;
         private readonly IConfiguration configuration;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

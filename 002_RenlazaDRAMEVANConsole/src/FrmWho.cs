@@ -13,22 +13,12 @@ namespace Renlaza.DRAMEVAN.Console
     /// </summary>
     public class FrmWho : RadForm
     {
-        private System.ComponentModel.IContainer components;
         private RadLabel lblWho;
         private RadTextBox txtWho;
         private RadButton btnAccept;
         private RadButton btnCancel;
         private readonly WhoDataType type;
         private readonly IConfiguration configuration;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

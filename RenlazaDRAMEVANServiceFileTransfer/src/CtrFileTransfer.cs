@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Renlaza.DRAMEVAN.Common.Entities;
 using Renlaza.DRAMEVAN.Common.Interfaces.Business.Console;
 using Renlaza.DRAMEVAN.Common.Util.Gateway;
-using Renlaza.DRAMEVAN.Common.Util.Serialization;
 using Renlaza.DRAMEVAN.Console.UI.Util;
-using Renlaza.DRAMEVAN.Service.FileTransfer.Properties;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Telerik.WinControls.UI.Docking;
 using Message = Renlaza.DRAMEVAN.Common.Util.Serialization.Message;
@@ -22,7 +20,6 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
     /// </summary>
     public class CtrFileTransfer : UserControl
     {
-        private System.ComponentModel.IContainer components;
         private ToolStrip toolStrip;
         private ToolStripButton tsbSend;
         private ToolStripButton tsbReceive;
@@ -36,10 +33,6 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
         private readonly string host;
         private readonly int port;
         private readonly string serviceSessionCode;
-        /// <summary>
-        /// Ventana Hija que contiene la vista de transferencia
-        /// </summary>
-        private DocumentWindow baseForm;
         private IControlContainer container;
         /// <summary>
         /// Canal de servicio con el gateway; null antes de StartSession y después de CloseControl
@@ -74,18 +67,8 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
 
         #region Component Designer generated code
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            components = new System.ComponentModel.Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(CtrFileTransfer));
             toolStrip = new ToolStrip();
             tsbSend = new ToolStripButton();
@@ -114,21 +97,18 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
             // 
             // tsbSend
             // 
-            tsbSend.Image = Resources.send;
             tsbSend.Name = "tsbSend";
             resources.ApplyResources(tsbSend, "tsbSend");
             tsbSend.Click += tsbSend_Click;
             // 
             // tsbReceive
             // 
-            tsbReceive.Image = Resources.receive;
             tsbReceive.Name = "tsbReceive";
             resources.ApplyResources(tsbReceive, "tsbReceive");
             tsbReceive.Click += tsbReceive_Click;
             // 
             // tsbRefresh
             // 
-            tsbRefresh.Image = Resources.refresh;
             tsbRefresh.Name = "tsbRefresh";
             resources.ApplyResources(tsbRefresh, "tsbRefresh");
             tsbRefresh.Click += tsbRefresh_Click;
@@ -140,7 +120,6 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
             // 
             // tsbClose
             // 
-            tsbClose.Image = Resources.close;
             tsbClose.Name = "tsbClose";
             resources.ApplyResources(tsbClose, "tsbClose");
             tsbClose.Click += tsbClose_Click;
@@ -182,11 +161,10 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
 
         #endregion Component Designer generated code
 
-        public DocumentWindow BaseForm
-        {
-            get { return baseForm; }
-            set { baseForm = value; }
-        }
+        /// <summary>
+        /// Ventana Hija que contiene la vista de transferencia
+        /// </summary>
+        public DocumentWindow BaseForm { get; set; }
 
         #region Sesión
 
@@ -242,7 +220,7 @@ namespace Renlaza.DRAMEVAN.Service.FileTransfer
             try
             {
                 CloseControl();
-                container.CloseDocument(baseForm, false);
+                container.CloseDocument(BaseForm, false);
             }
             catch (Exception exception)
             {

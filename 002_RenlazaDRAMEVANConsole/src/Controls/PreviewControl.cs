@@ -12,7 +12,6 @@ namespace Renlaza.DRAMEVAN.Console.Controls
     /// </summary>
     public class PreviewControl : UserControl
     {
-        private System.ComponentModel.IContainer components;
         private RadLabel lblSessionId;
         private RadTextBox txtSessionId;
         private RadLabel lblAgentInstaller;
@@ -25,15 +24,6 @@ namespace Renlaza.DRAMEVAN.Console.Controls
         private RadLabel lblFindAgent;
         private RadLabel lblFindSpecialist;
         private RadLabel lblSendSessionId;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {

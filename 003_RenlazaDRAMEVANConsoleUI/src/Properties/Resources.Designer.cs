@@ -1,6 +1,4 @@
 namespace Renlaza.DRAMEVAN.Console.UI.Properties {
-    using System;
-    
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -8,12 +6,6 @@ namespace Renlaza.DRAMEVAN.Console.UI.Properties {
     internal class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
@@ -26,22 +18,12 @@ namespace Renlaza.DRAMEVAN.Console.UI.Properties {
             }
         }
         
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
         /// <summary>
         ///   Busca un recurso de tipo System.Drawing.Bitmap similar a (Icono).
         /// </summary>
         internal static System.Drawing.Bitmap estado_inactivo {
             get {
-                object obj = ResourceManager.GetObject("estado_inactivo", resourceCulture);
+                object obj = ResourceManager.GetObject("estado_inactivo");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Telerik.WinControls.Enumerations;
 
 namespace Telerik.WinControls.UI
 {
@@ -54,7 +53,6 @@ namespace Telerik.WinControls.UI
         private readonly RootRadElement root = new RootRadElement();
         public RootRadElement RootElement { get { return root; } }
         public string ThemeName { get; set; }
-        public string NullText { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -70,21 +68,12 @@ namespace Telerik.WinControls.UI
     public class RadMaskedEditBox : RadTextBox
     {
         public CultureInfo Culture { get; set; }
-        public string Mask { get; set; }
 
         public object Value
         {
             get { return Text; }
             set { Text = value == null ? string.Empty : Convert.ToString(value, CultureInfo.InvariantCulture); }
         }
-    }
-
-    public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
-
-    public class StateChangedEventArgs : EventArgs
-    {
-        public StateChangedEventArgs(ToggleState state) { ToggleState = state; }
-        public ToggleState ToggleState { get; private set; }
     }
 
     public class RadCheckBox : CheckBox, ISupportInitialize
@@ -97,24 +86,10 @@ namespace Telerik.WinControls.UI
         public void BeginInit() { }
         public void EndInit() { }
 
-        public event StateChangedEventHandler ToggleStateChanged;
-
         public bool IsChecked
         {
             get { return Checked; }
             set { Checked = value; }
-        }
-
-        public ToggleState ToggleState
-        {
-            get { return Checked ? ToggleState.On : ToggleState.Off; }
-            set { Checked = value == ToggleState.On; }
-        }
-
-        protected override void OnCheckedChanged(EventArgs e)
-        {
-            base.OnCheckedChanged(e);
-            if (ToggleStateChanged != null) ToggleStateChanged(this, new StateChangedEventArgs(ToggleState));
         }
     }
 

@@ -18,7 +18,6 @@ namespace Telerik.WinControls
     public class VisualElement
     {
         public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
     }
 
     /// <summary>The RootElement of every Rad control; its settings have no visible effect.</summary>
@@ -45,7 +44,6 @@ namespace Telerik.WinControls
         private string text = string.Empty;
         private Image image;
         private Font font;
-        private Color foreColor;
         private bool enabled = true, visible = true;
         private string toolTipText;
         private TextImageRelation textImageRelation = TextImageRelation.ImageBeforeText;
@@ -86,12 +84,6 @@ namespace Telerik.WinControls
         {
             get { return font; }
             set { font = value; if (ToolItem != null && value != null) ToolItem.Font = value; Changed(); }
-        }
-
-        public Color ForeColor
-        {
-            get { return foreColor; }
-            set { foreColor = value; if (ToolItem != null && !value.IsEmpty) ToolItem.ForeColor = value; Changed(); }
         }
 
         public bool Enabled
@@ -160,8 +152,6 @@ namespace Telerik.WinControls
 
         /// <summary>Copies the items of another collection; the two stay independent.</summary>
         public RadItemCollection(RadItemCollection items) { AddRange(items); }
-
-        public void AddRange(params RadItem[] items) { AddRange((IEnumerable<RadItem>)items); }
 
         public void AddRange(IEnumerable<RadItem> items)
         {
@@ -325,7 +315,6 @@ namespace Telerik.WinControls.Themes
     /// <summary>Theme component; the stand-in has a single look, so this does nothing.</summary>
     public class Office2007SilverTheme : Component
     {
-        public string ThemeName { get { return "Office2007Silver"; } }
     }
 }
 

@@ -39,19 +39,12 @@ namespace Telerik.WinControls.UI.Docking
         }
     }
 
-    public class DockWindowEventArgs : EventArgs
-    {
-        public DockWindowEventArgs(DockWindow window) { DockWindow = window; }
-        public DockWindow DockWindow { get; private set; }
-    }
-
     public class DockWindowCancelEventArgs : CancelEventArgs
     {
         public DockWindowCancelEventArgs(DockWindow window) { DockWindow = window; }
         public DockWindow DockWindow { get; private set; }
     }
 
-    public delegate void DockWindowEventHandler(object sender, DockWindowEventArgs e);
     public delegate void DockWindowCancelEventHandler(object sender, DockWindowCancelEventArgs e);
 
     /// <summary>A page of a dock tab group. Add content to Controls.</summary>
@@ -92,11 +85,6 @@ namespace Telerik.WinControls.UI.Docking
             else base.Show();
         }
 
-        public void Close()
-        {
-            if (DockManager != null) DockManager.CloseWindow(this);
-        }
-
         /// <summary>Leaves its tab group first, so that the group's selection stays valid.</summary>
         protected override void Dispose(bool disposing)
         {
@@ -115,7 +103,6 @@ namespace Telerik.WinControls.UI.Docking
     public class ToolWindow : DockWindow
     {
         public ToolWindow() { CloseAction = DockWindowCloseAction.Hide; }
-        public ToolWindow(string text) : this() { Text = text; }
 
         /// <summary>Keeps the window docked and visible (there is no sliding auto-hide here).</summary>
         public void AutoHide()
@@ -141,12 +128,6 @@ namespace Telerik.WinControls.UI.Docking
         public string ThemeName { get; set; }
         public void BeginInit() { }
         public void EndInit() { Dock = DockStyle.Fill; }
-
-        public override Color BackColor
-        {
-            get { return base.BackColor; }
-            set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; }
-        }
     }
 
     public class DocumentManager
@@ -167,8 +148,6 @@ namespace Telerik.WinControls.UI.Docking
                 return list.ToArray();
             }
         }
-
-        public DockWindow ActiveDocument { get { return dock.MainTabs.SelectedTab as DockWindow; } }
     }
 
     /// <summary>The docking host. Its windows are TabPages in the document area or in a side group.</summary>
@@ -189,18 +168,11 @@ namespace Telerik.WinControls.UI.Docking
         }
 
         public event DockWindowCancelEventHandler DockWindowClosing;
-        public event DockWindowEventHandler DockWindowClosed;
 
         public string ThemeName { get; set; }
         public DocumentManager DocumentManager { get { return documentManager; } }
         public void BeginInit() { }
         public void EndInit() { if (mainContainer != null) MainDocumentContainer = mainContainer; }
-
-        public override Color BackColor
-        {
-            get { return base.BackColor; }
-            set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; }
-        }
 
         public DocumentContainer MainDocumentContainer
         {
@@ -230,8 +202,6 @@ namespace Telerik.WinControls.UI.Docking
         {
             get { return new List<DockWindow>(windows).AsReadOnly(); }
         }
-
-        public void AddDocument(DockWindow window) { DockWindow(window, DockPosition.Fill); }
 
         /// <summary>Fill puts the window in the document area; other positions in that side's group.</summary>
         public void DockWindow(DockWindow window, DockPosition position)
@@ -263,7 +233,7 @@ namespace Telerik.WinControls.UI.Docking
 
         /// <summary>
         /// Raises DockWindowClosing; unless cancelled, hides the window (CloseAction Hide) or removes
-        /// it, disposing it for CloseAndDispose, then raises DockWindowClosed.
+        /// it, disposing it for CloseAndDispose.
         /// </summary>
         public void CloseWindow(DockWindow window)
         {
@@ -281,7 +251,6 @@ namespace Telerik.WinControls.UI.Docking
                 window.DockManager = null;
                 if (window.CloseAction == DockWindowCloseAction.CloseAndDispose) window.Dispose();
             }
-            if (DockWindowClosed != null) DockWindowClosed(this, new DockWindowEventArgs(window));
         }
 
         private void Register(DockWindow window)

@@ -1,5 +1,5 @@
 // Stand-in for Telerik WinControls built on Windows Forms: an owner-drawn ListBox whose rows
-// show an item's image, its text in bold and its description below, and a combo box.
+// show an item's image, its text in bold and its description below.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -14,9 +14,7 @@ namespace Telerik.WinControls.UI
 
         public RadListBoxItem() { }
         public RadListBoxItem(string text) { Text = text; }
-        public RadListBoxItem(string text, object value) : this(text) { Value = value; }
 
-        public object Value { get; set; }
         public ElementVisibility TextSeparatorVisibility { get; set; }
 
         public string DescriptionText
@@ -71,17 +69,7 @@ namespace Telerik.WinControls.UI
         public void BeginInit() { }
         public void EndInit() { }
 
-        public new RadItem SelectedItem
-        {
-            get { return base.SelectedItem as RadItem; }
-            set { base.SelectedItem = value; }
-        }
-
-        public override Color BackColor
-        {
-            get { return base.BackColor; }
-            set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; }
-        }
+        public new RadItem SelectedItem { get { return base.SelectedItem as RadItem; } }
 
         protected override void OnFontChanged(EventArgs e)
         {
@@ -137,45 +125,6 @@ namespace Telerik.WinControls.UI
         {
             if (disposing && boldFont != null) boldFont.Dispose();
             base.Dispose(disposing);
-        }
-    }
-
-    public class RadComboBoxItem : RadItem
-    {
-        public RadComboBoxItem() { }
-        public RadComboBoxItem(string text) { Text = text; }
-        public RadComboBoxItem(string text, object value) : this(text) { Value = value; }
-        public object Value { get; set; }
-    }
-
-    /// <summary>A drop-down list whose Items is a RadItemCollection; each item shows its Text.</summary>
-    public class RadComboBox : ComboBox, ISupportInitialize
-    {
-        private readonly RadItemCollection items = new RadItemCollection();
-        private readonly RootRadElement root = new RootRadElement();
-
-        public RadComboBox()
-        {
-            DropDownStyle = ComboBoxStyle.DropDownList;
-            items.MirrorTo(base.Items, this, BeginUpdate, EndUpdate);
-        }
-
-        public new RadItemCollection Items { get { return items; } }
-        public RootRadElement RootElement { get { return root; } }
-        public string ThemeName { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
-
-        public new RadItem SelectedItem
-        {
-            get { return base.SelectedItem as RadItem; }
-            set { base.SelectedItem = value; }
-        }
-
-        public override Color BackColor
-        {
-            get { return base.BackColor; }
-            set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; }
         }
     }
 }

@@ -16,8 +16,6 @@ namespace Telerik.WinControls.UI
         private readonly RadItemCollection items = new RadItemCollection();
 
         public RadMenuItem() { items.BindTo(MenuItem.DropDownItems); }
-        public RadMenuItem(string text) : this() { Text = text; }
-        public RadMenuItem(string text, object tag) : this(text) { Tag = tag; }
 
         internal override ToolStripItem CreateToolItem() { return new ToolStripMenuItem(); }
         internal ToolStripMenuItem MenuItem { get { return (ToolStripMenuItem)ToolItem; } }
@@ -105,13 +103,11 @@ namespace Telerik.WinControls.UI
     public class RadStatusStrip : StatusStrip, ISupportInitialize
     {
         private readonly RadItemCollection items = new RadItemCollection();
-        private readonly RootRadElement root = new RootRadElement();
 
         public RadStatusStrip() { items.BindTo(base.Items); }
 
         public new RadItemCollection Items { get { return items; } }
         public new RadStatusBarLayoutStyle LayoutStyle { get; set; }
-        public RootRadElement RootElement { get { return root; } }
         public string ThemeName { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
