@@ -45,13 +45,14 @@ namespace Renlaza.DRAMEVAN.Tests
         }
 
         /// <summary>
-        /// Program.Main past the login: the container, the sign-in and the main window, shown
+        /// Program.Main past the login: the container, the sign-in and the main window, shown; with
+        /// run, the window whose closing ends Application.Run (its exit request would end a later test's)
         /// </summary>
-        public static FrmMain OpenMain(IConfiguration configuration, string user, string password)
+        public static FrmMain OpenMain(IConfiguration configuration, string user, string password, bool run = false)
         {
             IUnityContainer container = Renlaza.DRAMEVAN.Console.Program.CreateContainer(configuration);
             Assert.Equal(ErrorsCode.NoError, SignIn(container, user, password));
-            FrmMain main = new FrmMain(container, user, password);
+            FrmMain main = run ? Renlaza.DRAMEVAN.Console.Program.CreateMain(container, user, password) : new FrmMain(container, user, password);
             main.Show();
             Application.DoEvents();
             return main;

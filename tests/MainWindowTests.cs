@@ -77,9 +77,9 @@ namespace Renlaza.DRAMEVAN.Tests
             return container.Resolve<ISenderBusinessController>("SenderBusinessController");
         }
 
-        private FrmMain Open(IConfiguration settings = null, string user = "specialist1", string password = "secret1")
+        private FrmMain Open(IConfiguration settings = null, string user = "specialist1", string password = "secret1", bool run = false)
         {
-            FrmMain main = ConsoleHarness.OpenMain(settings ?? configuration, user, password);
+            FrmMain main = ConsoleHarness.OpenMain(settings ?? configuration, user, password, run);
             mains.Add(main);
             return main;
         }
@@ -126,6 +126,21 @@ namespace Renlaza.DRAMEVAN.Tests
         private static void Click(object owner, string button)
         {
             Field<RadButton>(owner, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Posts a left click on the control to its window, as X delivers a user's click: the message
+        /// loop then dispatches it (PerformClick would run inside the loop's wait)
+        /// </summary>
+        private static void UserClick(Control control)
+        {
+            Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = xplatUI.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            IntPtr point = (IntPtr)((control.Height / 2 << 16) | (control.Width / 2));
+            control.Capture = true;
+            post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x201), (IntPtr)1, point });
+            post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x202), IntPtr.Zero, point });
         }
 
         private static string[] Popups()
@@ -213,14 +228,14 @@ namespace Renlaza.DRAMEVAN.Tests
         [Fact]
         public void DroppedConsoleAsksToReconnectAcceptSignsInAgainAndCancelCloses()
         {
-            FrmMain main = Open();
+            FrmMain main = Open(run: true);
             string first = configuration.SessionConfig.SessionId;
             bool clicked = false;
             Func<string, Action<Form>> press = button => f =>
             {
                 if (!(f is FrmReconnecting) || clicked) return;
                 clicked = true;
-                Click(f, button);
+                UserClick(Field<RadButton>(f, button));
             };
             gateway.RunCommand("dropall");
             Until(() => clicked && !Application.OpenForms.OfType<FrmReconnecting>().Any(f => f.Visible), dialog: press("btnAccept"));
@@ -229,7 +244,14 @@ namespace Renlaza.DRAMEVAN.Tests
 
             clicked = false;
             gateway.RunCommand("dropall");
-            Until(() => main.IsDisposed, dialog: press("btnCancel"));
+            bool ended = true;
+            using (Timer watchdog = new Timer { Interval = 15000 })
+            {
+                watchdog.Tick += delegate { ended = false; watchdog.Stop(); main.Dispose(); Application.ExitThread(); };
+                watchdog.Start();
+                ConsoleHarness.Answering(() => Application.Run(main), boxes, dialog: press("btnCancel"));
+            }
+            Assert.True(ended && main.IsDisposed);
             Assert.Empty(boxes);
         }
 

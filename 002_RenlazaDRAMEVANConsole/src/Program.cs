@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.Unity;
@@ -32,7 +33,19 @@ namespace Renlaza.DRAMEVAN.Console
                 userName = frmLogin.UserName;
                 userPassword = frmLogin.UserPassword;
             }
-            Application.Run(new FrmMain(container, userName, userPassword));
+            Application.Run(CreateMain(container, userName, userPassword));
+        }
+
+        /// <summary>
+        /// Ventana principal cuyo cierre termina el ciclo de mensajes de Application.Run. Mono no lo
+        /// termina cuando la ventana se cierra dentro del ciclo del diálogo de reconexión (Cancelar),
+        /// así que la salida se pide por mensaje, que se atiende cuando el diálogo ya volvió
+        /// </summary>
+        public static FrmMain CreateMain(IUnityContainer container, string userName, string userPassword)
+        {
+            FrmMain frmMain = new FrmMain(container, userName, userPassword);
+            frmMain.FormClosed += (sender, e) => SynchronizationContext.Current.Post(state => Application.ExitThread(), null);
+            return frmMain;
         }
 
         /// <summary>
