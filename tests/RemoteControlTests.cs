@@ -209,8 +209,15 @@ namespace Renlaza.DRAMEVAN.Tests
                 ConsoleHarness.Pump(() => tab() != first && connected(), boxes);
                 Assert.StartsWith(GetMessage("RemoteControl"), tab().BaseForm.Text);
 
+                // The View menu closed with Escape leaves the toolbar in keyboard mode; the closed tab
+                // must not stay Mono's keyboard capture, or the next click fails on the disposed strip
+                ToolStripDropDownButton view = Get<ToolStripDropDownButton>(tab(), "tsddView");
+                view.ShowDropDown();
+                Message escape = Message.Create(view.DropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                view.DropDown.PreProcessMessage(ref escape);
                 gateway.RunCommand("dropchannel AG-1001 9");
                 ConsoleHarness.Pump(() => tab() == null, boxes);
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
                 Assert.Equal(5, gateway.FailingStarts["AG-1001"]);
                 // The failures of the first reconnect were held back; only the last one is shown.
                 string[] log = Get<TextBox>(main, "logTextBox").Lines;

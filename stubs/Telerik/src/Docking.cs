@@ -85,12 +85,30 @@ namespace Telerik.WinControls.UI.Docking
             else base.Show();
         }
 
-        /// <summary>Leaves its tab group first, so that the group's selection stays valid.</summary>
+        /// <summary>
+        /// Leaves its tab group first, so that the group's selection stays valid, and takes its tool
+        /// strips out of keyboard mode (a menu closed with Escape): Mono keeps such a strip as the
+        /// keyboard capture once it is disposed, and the next click then fails on it.
+        /// </summary>
         protected override void Dispose(bool disposing)
         {
             TabControl tabs = Parent as TabControl;
             if (disposing && tabs != null) RadDock.RemovePage(tabs, this);
+            if (disposing) EndKeyboardMode(Controls);
             base.Dispose(disposing);
+        }
+
+        private static void EndKeyboardMode(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                if (control is ToolStrip && control.IsHandleCreated)
+                {
+                    Message escape = Message.Create(control.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                    control.PreProcessMessage(ref escape);
+                }
+                EndKeyboardMode(control.Controls);
+            }
         }
     }
 
