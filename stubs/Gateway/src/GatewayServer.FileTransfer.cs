@@ -15,7 +15,7 @@ namespace RenlazaService
             Handle("FileList", (client, request) =>
             {
                 Message reply = new Message("FileList");
-                string folder = AgentFolder(request, reply);
+                string folder = AgentFolder(client, request, reply);
                 if (folder != null)
                 {
                     string[] paths = Directory.GetFiles(folder);
@@ -36,7 +36,7 @@ namespace RenlazaService
             Handle("FileSend", (client, request) =>
             {
                 Message reply = new Message("FileSend");
-                string folder = AgentFolder(request, reply);
+                string folder = AgentFolder(client, request, reply);
                 if (folder != null)
                 {
                     string path = Path.Combine(folder, Path.GetFileName(request["Name"]));
@@ -49,7 +49,7 @@ namespace RenlazaService
             Handle("FileReceive", (client, request) =>
             {
                 Message reply = new Message("FileReceive");
-                string folder = AgentFolder(request, reply);
+                string folder = AgentFolder(client, request, reply);
                 if (folder != null)
                 {
                     string path = Path.Combine(folder, Path.GetFileName(request["Name"]));
@@ -70,10 +70,11 @@ namespace RenlazaService
         }
 
         /// <summary>
-        /// Carpeta del agente de la sesión de transferencia pedida (creada si falta); null, con
-        /// UnknownServiceSession en la respuesta, si la sesión no existe o no es de transferencia
+        /// Carpeta del agente de la sesión de transferencia pedida (creada si falta), que queda como la
+        /// del canal; null, con UnknownServiceSession en la respuesta, si la sesión no existe o no es
+        /// de transferencia
         /// </summary>
-        private string AgentFolder(Message request, Message reply)
+        private string AgentFolder(ClientSession client, Message request, Message reply)
         {
             ServiceSession session = FindServiceSession(request["ServiceSessionId"]);
             if (session == null || session.ServiceCode != Settings.ServiceConfig.FileTransferCode)
@@ -82,6 +83,7 @@ namespace RenlazaService
                 Log(request.Type + " " + request["ServiceSessionId"] + ": unknown file-transfer session");
                 return null;
             }
+            client.Tag = session;
             reply["ErrorCode"] = Code(ErrorsCode.NoError);
             return Directory.CreateDirectory(Path.Combine(DataFolder, "files", session.AgentSessionCode)).FullName;
         }

@@ -239,7 +239,22 @@ namespace RenlazaService
                 }
             }
             lock (sync) clients.Remove(client);
+            EndServiceSession(client);
             Leave(client);
+        }
+
+        /// <summary>
+        /// A service channel closed: as on the real gateway, its service session ends
+        /// </summary>
+        private void EndServiceSession(ClientSession client)
+        {
+            ServiceSession session = client.Tag as ServiceSession;
+            if (session == null) return;
+            lock (sync)
+            {
+                if (!serviceSessions.Remove(session.ServiceSessionId)) return;
+            }
+            Log(string.Format("service session {0} ended: {1} on agent {2}", session.ServiceSessionId, session.ServiceCode, session.AgentSessionCode));
         }
 
         /// <summary>
