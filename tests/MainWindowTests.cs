@@ -247,7 +247,7 @@ namespace Renlaza.DRAMEVAN.Tests
             bool ended = true;
             using (Timer watchdog = new Timer { Interval = 15000 })
             {
-                watchdog.Tick += delegate { ended = false; watchdog.Stop(); main.Dispose(); Application.ExitThread(); };
+                watchdog.Tick += delegate { ended = false; watchdog.Stop(); Application.ExitThread(); };
                 watchdog.Start();
                 ConsoleHarness.Answering(() => Application.Run(main), boxes, dialog: press("btnCancel"));
             }
