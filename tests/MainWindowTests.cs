@@ -393,6 +393,11 @@ namespace Renlaza.DRAMEVAN.Tests
             codes.Sort(new GeneralComparer("Substring", "DESC", new object[] { 1 }));
             Assert.Equal(new object[] { "zc", "xb", "ya" }, codes.ToArray());
 
+            // A null value sorts before any other.
+            KeyValuePair<string, string> unset = new KeyValuePair<string, string>("a", null), set = new KeyValuePair<string, string>("b", "x");
+            Assert.True(new GeneralComparer("Value", "asc").Compare(unset, set) < 0);
+            Assert.True(new GeneralComparer("Value", "desc").Compare(set, unset) < 0);
+
             Exception unknown = Assert.Throws<InvalidOperationException>(() => codes.Sort(new GeneralComparer("Size", "asc")));
             Assert.Equal("Member name: Size not found.", unknown.InnerException.Message);
         }

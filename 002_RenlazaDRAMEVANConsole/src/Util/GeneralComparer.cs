@@ -69,12 +69,13 @@ namespace Renlaza.DRAMEVAN.Console.Util
 
             // ToUpper makes the check ignore case, and any other SortOrder gives descending order,
             // including empty or null. The parameterless constructor therefore sorts descending.
-            // Example: values 1 and 2 with "asc" return -1, while "DESC" returns 1.
+            // Example: values 1 and 2 with "asc" return -1, while "DESC" returns 1. Comparer.Default
+            // puts a null value before any other.
             if (SortOrder != null && SortOrder.ToUpper().Equals("ASC"))
             {
-                return objectX.CompareTo(objectY);
+                return Comparer.Default.Compare(objectX, objectY);
             }
-            return objectY.CompareTo(objectX);
+            return Comparer.Default.Compare(objectY, objectX);
         }
 
         /// <summary>
