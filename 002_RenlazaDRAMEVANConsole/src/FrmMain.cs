@@ -86,7 +86,7 @@ namespace Renlaza.DRAMEVAN.Console
                 // This writes the static retry limit used by SessionInfo.CanRetry for all sessions
                 // of every instance.
                 MAX_RETRY_COUNT = configuration.ServiceConfig.RetryCounter; 
-                if (string.IsNullOrEmpty(Configuration.SessionConfig.SessionId)) Close();
+                if (string.IsNullOrEmpty(Configuration.SessionConfig.SessionId)) { Close(); return; }
                 SenderBusinessController = myContainer.Resolve<ISenderBusinessController>("SenderBusinessController");
                 IReceiverBusinessController receiverBusinessController = myContainer.Resolve<IReceiverBusinessController>("ReceiverBusinessController");
                 // This registers this form as the target of incoming messages. They arrive on
@@ -394,7 +394,7 @@ namespace Renlaza.DRAMEVAN.Console
             ctrAgentList.SearchTextBox.Text = string.Empty;
             ctrAgentList.IsSearching = false;
             SenderBusinessController.RequestOnlineAgentsList();
-            tsslLastAgentUpdate.Text = string.Format(GetMessage("LastAgentListUpdate"), DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+            tsslLastAgentUpdate.Text = string.Format(GetMessage("LastAgentListUpdate"), DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
         }
 
         private void ctrAgentListBox_DoubleClick(object sender, EventArgs e)
@@ -571,7 +571,7 @@ namespace Renlaza.DRAMEVAN.Console
                 tsslStartAt.Text = string.Format(GetMessage("StartAt"), Configuration.SessionConfig.StartAt.ToString("dd/MM/yyyy HH:mm:ss"));
                 tsslUsername.Text = string.Format(GetMessage("Username"), Configuration.SessionConfig.UserName);
                 tsslSessionState.Text = string.Format(GetMessage("SessionState"), Configuration.SessionConfig.SessionState);
-                tsslLastAgentUpdate.Text = string.Format(GetMessage("LastAgentListUpdate"), DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                tsslLastAgentUpdate.Text = string.Format(GetMessage("LastAgentListUpdate"), DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                 if (Configuration.SessionConfig.SessionState == ServiceState.Unavaliable) tsslSessionState.Image = Resources.estado_inactivo;
                 else tsslSessionState.Image = Resources.estado_activo;
             }
@@ -600,6 +600,7 @@ namespace Renlaza.DRAMEVAN.Console
                     SenderBusinessController.RequestAgentInventory(Configuration.CommonData[WhoDataType.Agent.ToString()]);
                     Configuration.CommonData.Remove(WhoDataType.Agent.ToString());
                 }
+                frmWho.Dispose();
             }
             catch (Exception ex)
             {
@@ -641,7 +642,7 @@ namespace Renlaza.DRAMEVAN.Console
         {
             try
             {
-                FrmChat frmChat = new FrmChat(container);
+                FrmChat frmChat;
                 if (ChatsForms.ContainsKey(userSender) && !((FrmChat) ChatsForms[userSender]).IsDisposed)
                 {
                     frmChat = (FrmChat)ChatsForms[userSender];
@@ -650,7 +651,7 @@ namespace Renlaza.DRAMEVAN.Console
                 }
                 else
                 {
-                    ChatsForms[userSender] = frmChat;
+                    ChatsForms[userSender] = frmChat = new FrmChat(container);
                     frmChat.LoadReply(userType, userSender, message);
                     frmChat.Show(this);
                 }
@@ -754,6 +755,7 @@ namespace Renlaza.DRAMEVAN.Console
                         // a later prompt cannot pick it up again.
                         Configuration.AgentList[agentSessionCode].SessionPassword = DRAMEVANPassword.EncryptedPassword(decryptData);
                     }
+                    frmWho3.Dispose();
                 }
             }
             catch (Exception ex)
@@ -964,7 +966,7 @@ namespace Renlaza.DRAMEVAN.Console
             ctrAgentList.SearchTextBox.Text = string.Empty;
             ctrAgentList.IsSearching = false;
             SenderBusinessController.RequestOnlineAgentsList();
-            tsslLastAgentUpdate.Text = string.Format(GetMessage("LastAgentListUpdate"), DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+            tsslLastAgentUpdate.Text = string.Format(GetMessage("LastAgentListUpdate"), DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
             UseWaitCursor = false;
         }
 
@@ -1556,7 +1558,7 @@ namespace Renlaza.DRAMEVAN.Console
 
                     AddLog(string.Format(GetMessage("ShowResponseStartService"),
                         serviceCode.Equals(Configuration.ServiceConfig.RemoteControlCode) ? GetMessage("RemoteControl") : GetMessage("FileTransfer"),
-                        sessionId, (int)errorCode + ": " + messageError), true);
+                        sessionId, serviceSessionId, (int)errorCode + ": " + messageError), true);
 
                     ShowNotification(messageError);
                     Logger.Write(((int)errorCode + ": " + messageError), "Warnings", 4, 101, TraceEventType.Information, "ShowResponseStartService");
