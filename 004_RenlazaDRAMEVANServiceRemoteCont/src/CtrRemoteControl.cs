@@ -876,6 +876,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
                 frmConfigRemoteControl.LoadViewer(this);
                 // Modal, so the menu stays blocked until the dialog closes.
                 frmConfigRemoteControl.ShowDialog();
+                frmConfigRemoteControl.Dispose();
             }
             catch (Exception exception)
             {
@@ -990,11 +991,13 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
                         frmRemoteControl.Hide();
                         // Pairs with formState.Maximize below and is given the same form instance.
                         formState.Restore(frmRemoteControl);
+                        // Entering full screen again makes new forms, so these are closed now.
+                        frmRemoteControl.Close();
                     }
 
                     if (frmTool != null && !frmTool.IsDisposed)
                     {
-                        frmTool.Hide();
+                        frmTool.Close();
                     }
                 }
                 else
