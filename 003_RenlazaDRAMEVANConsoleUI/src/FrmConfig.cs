@@ -414,13 +414,18 @@ namespace Renlaza.DRAMEVAN.Console.UI
         {
             try
             {
-                if(!IsValidHost(txtGatewayHost.Text))
+                // Both hosts are checked and both ports read before anything is assigned, so a save
+                // that fails leaves the caller's configuration as it was. The proxy host and port
+                // count only in Manual mode.
+                if(!IsValidHost(txtGatewayHost.Text) || (!rbNotProxy.Checked && !IsValidHost(txtProxyHost.Text)))
                     throw new FormatException("YouMustConfig");
-
-                Configuration.GatewayConfig.Host = txtGatewayHost.Text;
                 // Empty or non-numeric port text makes Int32.Parse throw FormatException, which
                 // reaches the same handler and warning as an empty host.
-                Configuration.GatewayConfig.Port = Int32.Parse(txtGatewayPort.Text);
+                int gatewayPort = Int32.Parse(txtGatewayPort.Text);
+                int proxyPort = rbNotProxy.Checked ? Configuration.ProxyConfig.Port : Int32.Parse(txtPort.Text);
+
+                Configuration.GatewayConfig.Host = txtGatewayHost.Text;
+                Configuration.GatewayConfig.Port = gatewayPort;
                 Configuration.SSLConfig.Enable = chbEnableSSL.IsChecked;
                 // Any state other than the no-proxy option is saved as Manual.
                 Configuration.ProxyConfig.ProxyMode = rbNotProxy.Checked ? ProxyMode.AutoConfig : ProxyMode.Manual;
@@ -428,14 +433,8 @@ namespace Renlaza.DRAMEVAN.Console.UI
                 // AutoConfig the stored values are left as they were.
                 if (Configuration.ProxyConfig.ProxyMode == ProxyMode.Manual)
                 {
-                    // This check runs after the gateway, SSL and mode values are already assigned,
-                    // so a missing proxy host leaves those values on the in-memory configuration
-                    // even though nothing is saved.
-                    if (!IsValidHost(txtProxyHost.Text))
-                        throw new FormatException("YouMustConfig");
-
                     Configuration.ProxyConfig.Host = txtProxyHost.Text;
-                    Configuration.ProxyConfig.Port = Int32.Parse(txtPort.Text);
+                    Configuration.ProxyConfig.Port = proxyPort;
                     Configuration.ProxyConfig.User = txtUsername.Text;
                     Configuration.ProxyConfig.Password = txtPassword.Text;
                 }
