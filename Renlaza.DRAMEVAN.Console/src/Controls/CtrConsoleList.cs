@@ -111,11 +111,11 @@ namespace Renlaza.DRAMEVAN.Console.Controls
         /// The first argument becomes the item's Text and the second its DescriptionText, the two
         /// fields the sort handlers compare.
         /// </summary>
-        private RadListBoxItem ToItem(string sessionId, string pcName)
+        private RadListBoxItem ToItem(string sessionId, string userName)
         {
             var specialistItem = new RadListBoxItem(sessionId)
                                      {
-                                         DescriptionText = pcName,
+                                         DescriptionText = userName,
                                          Image = Resources.especialista,
                                          TextImageRelation = TextImageRelation.ImageBeforeText,
                                          Font =  new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold),
@@ -144,8 +144,8 @@ namespace Renlaza.DRAMEVAN.Console.Controls
         {
             // The field comes from the check on tsmiSessionId: "Text" when it is checked,
             // otherwise "DescriptionText".
-            var descriptionProperty = (tsmiSessionId.Checked) ? "Text" : "DescriptionText";
-            radListBox.Items.Sort(new GeneralComparer(descriptionProperty, "asc"));
+            var sortProperty = (tsmiSessionId.Checked) ? "Text" : "DescriptionText";
+            radListBox.Items.Sort(new GeneralComparer(sortProperty, "asc"));
             // The sorted items are copied, the box is cleared, and the copies are added back, so
             // the box is refilled in the new order.
             var items = new RadItemCollection(radListBox.Items);            
@@ -160,8 +160,8 @@ namespace Renlaza.DRAMEVAN.Console.Controls
 
         private void tsmiDesc_Click(object sender, EventArgs e)
         {
-            var descriptionProperty = (tsmiSessionId.Checked) ? "Text" : "DescriptionText";
-            radListBox.Items.Sort(new GeneralComparer(descriptionProperty, "desc"));
+            var sortProperty = (tsmiSessionId.Checked) ? "Text" : "DescriptionText";
+            radListBox.Items.Sort(new GeneralComparer(sortProperty, "desc"));
             var items = new RadItemCollection(radListBox.Items);
             radListBox.Items.Clear();
             radListBox.Items.AddRange(items);
@@ -174,8 +174,8 @@ namespace Renlaza.DRAMEVAN.Console.Controls
         {
             // The current direction comes from tsmiAsc. For example, with Asc checked the items
             // are sorted by session code with "asc".
-            string asc = tsmiAsc.Checked ? "asc" : "desc";
-            radListBox.Items.Sort(new GeneralComparer("Text", asc));
+            string sortOrder = tsmiAsc.Checked ? "asc" : "desc";
+            radListBox.Items.Sort(new GeneralComparer("Text", sortOrder));
             var items = new RadItemCollection(radListBox.Items);
             radListBox.Items.Clear();
             radListBox.Items.AddRange(items);
@@ -190,8 +190,8 @@ namespace Renlaza.DRAMEVAN.Console.Controls
         /// </summary>
         private void tsmiUsername_Click(object sender, EventArgs e)
         {
-            string asc = tsmiAsc.Checked ? "asc" : "desc";
-            radListBox.Items.Sort(new GeneralComparer("DescriptionText", asc));
+            string sortOrder = tsmiAsc.Checked ? "asc" : "desc";
+            radListBox.Items.Sort(new GeneralComparer("DescriptionText", sortOrder));
             var items = new RadItemCollection(radListBox.Items);
             radListBox.Items.Clear();
             radListBox.Items.AddRange(items);
