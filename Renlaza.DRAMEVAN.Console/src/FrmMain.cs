@@ -52,7 +52,7 @@ namespace Renlaza.DRAMEVAN.Console
         private bool userClose;
         private FormWindowState actualState = FormWindowState.Maximized;
         private ToolWindow dockAgentList, dockConsoleList, dockInventory;
-        private DocumentWindow dockPprincipal;
+        private DocumentWindow dockPrincipal;
         private ToolWindow dockOutput;
         private List<DocumentWindow> dockWindows; // Sesiones de soporte
         private List<DocumentWindow> reconnectWindows; // Sesiones de soporte por reconexión
@@ -744,9 +744,9 @@ namespace Renlaza.DRAMEVAN.Console
 
                 if (string.IsNullOrEmpty(Configuration.AgentList[agentSessionCode].SessionPassword))
                 {
-                    FrmWho frmWho3 = new FrmWho(WhoDataType.AgentToColect, Configuration) { ShowInTaskbar = false };
-                    DialogResult dialog2 = frmWho3.ShowDialog(this);
-                    if (dialog2 == DialogResult.OK)
+                    FrmWho frmWhoPassword = new FrmWho(WhoDataType.AgentToColect, Configuration) { ShowInTaskbar = false };
+                    DialogResult dialog = frmWhoPassword.ShowDialog(this);
+                    if (dialog == DialogResult.OK)
                     {
                         string decryptData = Configuration.CommonData[WhoDataType.AgentToColect.ToString()];
                         Configuration.CommonData.Remove(WhoDataType.AgentToColect.ToString());
@@ -755,7 +755,7 @@ namespace Renlaza.DRAMEVAN.Console
                         // a later prompt cannot pick it up again.
                         Configuration.AgentList[agentSessionCode].SessionPassword = DRAMEVANPassword.EncryptedPassword(decryptData);
                     }
-                    frmWho3.Dispose();
+                    frmWhoPassword.Dispose();
                 }
             }
             catch (Exception ex)
@@ -869,13 +869,13 @@ namespace Renlaza.DRAMEVAN.Console
         /// An existing tab for the same service and agent is reused, not duplicated. Controls.Clear
         /// removes its old controls but does not dispose them, and the title is kept as it was.
         /// </summary>
-        private DocumentWindow CreateDocument(string ServiceCode, string name)
+        private DocumentWindow CreateDocument(string serviceCode, string name)
         {
-            DocumentWindow window = FindServiceDoc(ServiceCode, name);
+            DocumentWindow window = FindServiceDoc(serviceCode, name);
             DocumentWindow tab = null;
             if (window == null)
             {
-                tab = new DocumentWindow { Text = GetServiceName(ServiceCode, name) };
+                tab = new DocumentWindow { Text = GetServiceName(serviceCode, name) };
                 radDock.DockWindow(tab, DockPosition.Fill);
             }
             else
@@ -910,9 +910,9 @@ namespace Renlaza.DRAMEVAN.Console
                 preview.LblSendSessionId.Click += LblSendSessionId_Click;
                 // An empty service code makes this an untagged document, which FindServiceDoc
                 // matches by title alone.
-                dockPprincipal = CreateDocument(string.Empty, GetMessage("Principal"));
-                dockPprincipal.Image = Resources.inicio;
-                dockPprincipal.Controls.Add(preview);
+                dockPrincipal = CreateDocument(string.Empty, GetMessage("Principal"));
+                dockPrincipal.Image = Resources.inicio;
+                dockPrincipal.Controls.Add(preview);
             }
             catch (Exception ex)
             {
@@ -1391,7 +1391,7 @@ namespace Renlaza.DRAMEVAN.Console
         {
             if (InvokeRequired)
             {
-                Invoke(new RetryConnectionDelegate(RetryConnection), new Object[]{agentSessionCode});
+                Invoke(new RetryConnectionDelegate(RetryConnection), agentSessionCode);
                 return true;
             }
             DocumentWindow window = FindServiceDoc(Configuration.ServiceConfig.RemoteControlCode, agentSessionCode);
@@ -1695,7 +1695,7 @@ namespace Renlaza.DRAMEVAN.Console
                 // Because container is passed by ref, the control can replace this form's
                 // container field.
                 ctrRemoteControl.assignController(ref container);
-                ctrRemoteControl.AgentsessionId = agentSessionCode;
+                ctrRemoteControl.AgentSessionId = agentSessionCode;
                 ctrRemoteControl.Dock = DockStyle.Fill;
                 tab.Controls.Add(ctrRemoteControl);
                 ctrRemoteControl.BaseForm = tab;
@@ -1732,7 +1732,7 @@ namespace Renlaza.DRAMEVAN.Console
                     
                     System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem(s.SessionCode+" - "+ s.UserName);
                     menuItem.Name = s.SessionCode;
-                    menuItem.Tag = ctrRemoteControl.AgentsessionId;
+                    menuItem.Tag = ctrRemoteControl.AgentSessionId;
                     ctrRemoteControl.MenuTransfer.DropDownItems.Add(menuItem);  
                     // The handler is attached through a lookup by name, which returns the first
                     // item with that name. Two specialists with the same SessionCode would

@@ -51,7 +51,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         private ToolStripStatusLabel statusConnecting;
 
         private String serviceSessionId = String.Empty;
-        private String agentsessionId;
+        private String agentSessionId;
         private FormState formState = new FormState();
         private bool isAudit;
         private FrmRemoteControl frmRemoteControl;
@@ -61,7 +61,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         /// </summary>
         private DocumentWindow baseForm;
         private IControlContainer container;
-        private IUnityContainer containerunity;
+        private IUnityContainer unityContainer;
         private ISenderBusinessController senderBusinessController;
         
         #region Delegados
@@ -423,16 +423,16 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
             set { serviceSessionId = value; }
         }
 
-        public IUnityContainer Containerunity
+        public IUnityContainer UnityContainer
         {
-            get { return containerunity; }
-            set { containerunity = value; }
+            get { return unityContainer; }
+            set { unityContainer = value; }
         }
 
-        public String AgentsessionId
+        public String AgentSessionId
         {
-            get { return agentsessionId; }
-            set { agentsessionId = value; }
+            get { return agentSessionId; }
+            set { agentSessionId = value; }
         }
 
         /// <summary>
@@ -442,8 +442,8 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         /// </summary>
         public void assignController(ref IUnityContainer container)
         {
-            containerunity = container;
-            SenderBusinessController = containerunity.Resolve<ISenderBusinessController>("SenderBusinessController");
+            unityContainer = container;
+            SenderBusinessController = unityContainer.Resolve<ISenderBusinessController>("SenderBusinessController");
         }
 
         public AxTaldeBex.AxIRFBViewer Viewer
@@ -676,9 +676,9 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
                 OnUpdateState(SessionState.Connecting);
 
                 // A false return means the viewer reported an error in ErrorData.
-                bool encontroError = actualViewer.StartSession();
+                bool sessionStarted = actualViewer.StartSession();
 
-                if (encontroError == false)
+                if (sessionStarted == false)
                 {
                     // Any error except gateway category with code 1247 shows its description and
                     // closes the hosting form. That single combination is left without a message,
@@ -1082,14 +1082,14 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         /// <summary>
         /// Muestra un mensaje en las parte superior
         /// </summary>
-        /// <param name="msgCode">Mensaje</param>
+        /// <param name="message">Mensaje</param>
         /// <param name="messageBoxButtons">Pocisión del mensaje</param>
         /// <param name="messageBoxIcon">Icono del mensaje</param>
-        private DialogResult NotificationMessage(string msgCode, MessageBoxButtons messageBoxButtons, MessageBoxIcon messageBoxIcon)
+        private DialogResult NotificationMessage(string message, MessageBoxButtons messageBoxButtons, MessageBoxIcon messageBoxIcon)
         {
             // Owned by this control so the box stays above its window. The caption is the
             // application's product name.
-            return MessageBox.Show(this, msgCode, Application.ProductName, messageBoxButtons, messageBoxIcon);
+            return MessageBox.Show(this, message, Application.ProductName, messageBoxButtons, messageBoxIcon);
         }
 
         #endregion Métodos locales
@@ -1142,13 +1142,13 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
         {
             // The menu is swapped before the request is sent, whatever the request returns.
             DisableInputButton(false);
-            senderBusinessController.RequestDisableRemoteInput(AgentsessionId);
+            senderBusinessController.RequestDisableRemoteInput(AgentSessionId);
         }
 
         private void tsmiEnableInputOutput_Click(object sender, EventArgs e)
         {
             DisableInputButton(true);
-            senderBusinessController.RequestEnableRemoteInput(AgentsessionId);
+            senderBusinessController.RequestEnableRemoteInput(AgentSessionId);
         }
 
         /// <summary>
@@ -1191,7 +1191,7 @@ namespace Renlaza.DRAMEVAN.Service.RemoteControl
             bool enabled = sessionStatus == SessionState.Connected;
             // The toolbar is usable only while Connected. Any switch back to Connecting disables
             // it again.
-            toolStrip.Enabled = (enabled);
+            toolStrip.Enabled = enabled;
         }
     }
 }
