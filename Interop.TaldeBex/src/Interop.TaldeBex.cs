@@ -65,14 +65,14 @@ namespace TaldeBex
                     }
                     // Every subscription gets its own sink and its own Advise cookie, so one
                     // handler can be unadvised without affecting the others.
-                    _IIRFBViewerEvents_SinkHelper obj2 = new _IIRFBViewerEvents_SinkHelper();
-                    int num;
-                    this.m_ConnectionPoint.Advise(obj2, out num);
+                    _IIRFBViewerEvents_SinkHelper sinkHelper = new _IIRFBViewerEvents_SinkHelper();
+                    int cookie;
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                     // The cookie is the only handle Unadvise accepts; it is kept on the sink for
                     // the remove accessor.
-                    obj2.m_dwCookie = num;
-                    obj2.m_OnStartSessionDelegate = value;
-                    this.m_aEventSinkHelpers.Add(obj2);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_OnStartSessionDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
             }
             remove
@@ -125,12 +125,12 @@ namespace TaldeBex
                     {
                         this.Init();
                     }
-                    _IIRFBViewerEvents_SinkHelper obj2 = new _IIRFBViewerEvents_SinkHelper();
-                    int num;
-                    this.m_ConnectionPoint.Advise(obj2, out num);
-                    obj2.m_dwCookie = num;
-                    obj2.m_OnTerminateSessionDelegate = value;
-                    this.m_aEventSinkHelpers.Add(obj2);
+                    _IIRFBViewerEvents_SinkHelper sinkHelper = new _IIRFBViewerEvents_SinkHelper();
+                    int cookie;
+                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_OnTerminateSessionDelegate = value;
+                    this.m_aEventSinkHelpers.Add(sinkHelper);
                 }
             }
             remove
@@ -172,13 +172,10 @@ namespace TaldeBex
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = null;
-            Guid riid = new Guid(new byte[] { 
-                0xf4, 150, 3, 0x37, 0x81, 0x42, 0x9c, 0x40, 0xb1, 110, 
-                0x4f, 0x5c, 0x8b, 0xd6, 0xe4, 0xf1
-             });
+            Guid riid = typeof(_IIRFBViewerEvents).GUID;
             // The riid selects which connection point the container returns.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)ppCP;
+            this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -66,7 +66,7 @@ namespace Renlaza.DRAMEVAN.Business.Installers.Wrapper
                 // code.
                 Res = Verify(FileName, out m_Type, Version, out VersionSize);
             } 
-            while (Res == (ulong)122);
+            while (Res == 122);
 
             if (Res == 0)
             {
